@@ -21,12 +21,12 @@ namespace System.Windows
 
     public class FrameworkElement : UIElement
     {
-        internal readonly Dictionary<PropertyInfo, Binding> Bindings = new Dictionary<PropertyInfo, Binding>();
-        internal readonly Dictionary<string, object> Names = new Dictionary<string, object>();
+        internal readonly Dictionary<PropertyInfo, Binding> Bindings = new();
+        internal readonly Dictionary<string, object> Names = new();
         object dataContext;
 
         public string Name { get; set; }
-        public ResourceDictionary Resources { get; } = new ResourceDictionary();
+        public ResourceDictionary Resources { get; } = new();
 
         // Updates this element's bindings; the children inherit it.
         public object DataContext
@@ -97,8 +97,8 @@ namespace System.Windows
 
     public class Deployment : DependencyObject
     {
-        public static Deployment Current { get; } = new Deployment();
-        public Dispatcher Dispatcher { get; } = new Dispatcher();
+        public static Deployment Current { get; } = new();
+        public Dispatcher Dispatcher { get; } = new();
     }
 
     static class Xaml
@@ -159,7 +159,7 @@ namespace System.Windows.Controls
 
     public class Panel : FrameworkElement
     {
-        public List<FrameworkElement> Children { get; } = new List<FrameworkElement>();
+        public List<FrameworkElement> Children { get; } = new();
         internal override IEnumerable<FrameworkElement> Visuals => Children;
     }
 
@@ -196,7 +196,7 @@ namespace System.Windows.Threading
 {
     public class Dispatcher
     {
-        internal readonly Queue<Action> Queued = new Queue<Action>();
+        internal readonly Queue<Action> Queued = new();
         public void BeginInvoke(Action a) => Queued.Enqueue(a);
     }
 }
@@ -206,16 +206,12 @@ namespace System.Windows.Browser
     // The page's script: written to standard error, where the browser would show it.
     public static class HtmlPage
     {
-        public static HtmlWindow Window { get; } = new HtmlWindow();
+        public static HtmlWindow Window { get; } = new();
     }
 
     public class HtmlWindow
     {
-        public object Eval(string code)
-        {
-            Console.Error.WriteLine(code);
-            return null;
-        }
+        public object Eval(string code) { Console.Error.WriteLine(code); return null; }
     }
 }
 
