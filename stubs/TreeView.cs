@@ -30,7 +30,7 @@ namespace Telerik.Windows.Controls
 
         void ShowItems(IEnumerable items, StringBuilder s, string indent)
         {
-            foreach (var item in items ?? new object[0])
+            foreach (var item in items)
             {
                 var template = ItemTemplateSelector.SelectTemplate(item, this);
                 var content = (FrameworkElement)template.LoadContent();
@@ -38,7 +38,7 @@ namespace Telerik.Windows.Controls
                 s.AppendLine(indent + template.Key + ":");
                 content.Show(s, indent + "  ");
                 if (template is HierarchicalDataTemplate hierarchical)
-                    ShowItems((IEnumerable)hierarchical.ItemsSource?.Eval(item), s, indent + "  ");
+                    ShowItems((IEnumerable)hierarchical.ItemsSource.Eval(item), s, indent + "  ");
             }
         }
     }
